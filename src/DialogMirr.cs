@@ -716,6 +716,8 @@ namespace public_updater
                     if (versMir1 < newVers)
                     {
                         this.butOk1.Enabled = false;
+                        // A stale slot gets no ping: a ping that answers would enable its button again.
+                        ipMir1 = null;
                         this.Nom1.Text = Public.rechercheLang("MirrDispo");
                         this.loc1.Text = "";
                         this.user1.Text = "";
@@ -769,6 +771,7 @@ namespace public_updater
                     if (versMir2 < newVers)
                     {
                         this.butOk2.Enabled = false;
+                        ipMir2 = null;
                         this.nom2.Text = Public.rechercheLang("MirrDispo");
                         this.loc2.Text = "";
                         this.user2.Text = "";
@@ -839,6 +842,7 @@ namespace public_updater
                     if (versMir3 < newVers)
                     {
                         this.butOk3.Enabled = false;
+                        ipMir3 = null;
                         this.nom3.Text = Public.rechercheLang("MirrDispo");
                         this.loc3.Text = "";
                         this.user3.Text = "";
@@ -888,6 +892,7 @@ namespace public_updater
                     if (versMir4 < newVers)
                     {
                         this.butOk4.Enabled = false;
+                        ipMir4 = null;
                         this.nom4.Text = Public.rechercheLang("MirrDispo");
                         this.loc4.Text = "";
                         this.user4.Text = "";
@@ -937,6 +942,7 @@ namespace public_updater
                     if (versMir5 < newVers)
                     {
                         this.butOk5.Enabled = false;
+                        ipMir5 = null;
                         this.nom5.Text = Public.rechercheLang("MirrDispo");
                         this.loc5.Text = "";
                         this.user5.Text = "";
