@@ -84,13 +84,25 @@ namespace public_updater
 		}
 		#endregion
 
+		/// <summary>
+		/// ThreadCheckSum hides this window from its own thread: under Mono the window must be
+		/// hidden on its own thread, or both threads wait for each other.
+		/// </summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			if(InvokeRequired)
+				BeginInvoke(new MethodInvoker(delegate { SetVisibleCore(value); }));
+			else
+				base.SetVisibleCore(value);
+		}
+
 		private void DialogCheck_Load(object sender, System.EventArgs e)
 		{
 			//Choix du mirroir
 			Public.affich_mirroir();
 			if(Public.estAnnule)
 			{
-				Close();
+				BeginInvoke(new MethodInvoker(Hide));
 				return;
 			}
 			try
@@ -102,7 +114,7 @@ namespace public_updater
 			catch
 			{
 				Public.affich_message(Public.rechercheLang("CheckError"));
-				Close();
+				BeginInvoke(new MethodInvoker(Hide));
 			}
 		}
 	}

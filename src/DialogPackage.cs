@@ -78,6 +78,18 @@ namespace public_updater
 		}
 		#endregion
 
+		/// <summary>
+		/// ThreadDLCom hides this window from its own thread: under Mono the window must be hidden
+		/// on its own thread, or both threads wait for each other.
+		/// </summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			if(InvokeRequired)
+				BeginInvoke(new MethodInvoker(delegate { SetVisibleCore(value); }));
+			else
+				base.SetVisibleCore(value);
+		}
+
 		private void DialogPackage_Load(object sender, System.EventArgs e)
 		{
 			ThreadDLCom telecharge = new ThreadDLCom(progressPack, urlDownload, repSource, labKo, this);
