@@ -8,7 +8,7 @@ namespace public_updater
 	/// File verification window of the "Verify" button: once a mirror is chosen, ThreadCheckSum
 	/// checks every file's MD5 and downloads the missing or changed ones, then hides this window.
 	/// </summary>
-	public class DialogCheck : System.Windows.Forms.Form
+	public class DialogCheck : FenetreModale
 	{
 		private System.Windows.Forms.Label labVerif;
 		private System.Windows.Forms.ProgressBar progressCheck;
@@ -83,18 +83,6 @@ namespace public_updater
 
 		}
 		#endregion
-
-		/// <summary>
-		/// ThreadCheckSum hides this window from its own thread: under Mono the window must be
-		/// hidden on its own thread, or both threads wait for each other.
-		/// </summary>
-		protected override void SetVisibleCore(bool value)
-		{
-			if(InvokeRequired)
-				BeginInvoke(new MethodInvoker(delegate { SetVisibleCore(value); }));
-			else
-				base.SetVisibleCore(value);
-		}
 
 		private void DialogCheck_Load(object sender, System.EventArgs e)
 		{

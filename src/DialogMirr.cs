@@ -13,7 +13,7 @@ namespace public_updater
 	/// country, user and ping labels and an Ok button, plus fields holding what the server returned
 	/// for that slot. Choosing a slot hands its URL and the other enabled slots' URLs to Public.
 	/// </summary>
-	public class DialogMirr : System.Windows.Forms.Form
+	public class DialogMirr : FenetreModale
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label labSelect;

@@ -8,7 +8,7 @@ namespace public_updater
 	/// Community package download window: ThreadDLCom downloads the package's zip into the
 	/// SourceMod folder, unzips it there, shows the KB received and hides this window.
 	/// </summary>
-	public class DialogPackage : System.Windows.Forms.Form
+	public class DialogPackage : FenetreModale
 	{
 		private System.Windows.Forms.Label labPack;
 		private System.Windows.Forms.ProgressBar progressPack;
@@ -77,18 +77,6 @@ namespace public_updater
 
 		}
 		#endregion
-
-		/// <summary>
-		/// ThreadDLCom hides this window from its own thread: under Mono the window must be hidden
-		/// on its own thread, or both threads wait for each other.
-		/// </summary>
-		protected override void SetVisibleCore(bool value)
-		{
-			if(InvokeRequired)
-				BeginInvoke(new MethodInvoker(delegate { SetVisibleCore(value); }));
-			else
-				base.SetVisibleCore(value);
-		}
 
 		private void DialogPackage_Load(object sender, System.EventArgs e)
 		{

@@ -42,16 +42,15 @@ namespace public_updater
 			this.butOk.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(173)), ((System.Byte)(147)), ((System.Byte)(107)));
 			this.butOk.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.butOk.ForeColor = System.Drawing.Color.Brown;
-			this.butOk.Location = new System.Drawing.Point(156, 88);
+			this.butOk.Location = new System.Drawing.Point(156, 86);
 			this.butOk.Name = "butOk";
-			this.butOk.Size = new System.Drawing.Size(48, 20);
+			this.butOk.Size = new System.Drawing.Size(48, 24);
 			this.butOk.TabIndex = 1;
 			this.butOk.Text = "Ok";
 			this.butOk.Click += new System.EventHandler(this.butOk_Click);
 			// 
 			// Dialogue
 			// 
-			this.AcceptButton = this.butOk;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(218)), ((System.Byte)(171)), ((System.Byte)(106)));
 			this.ClientSize = new System.Drawing.Size(360, 120);

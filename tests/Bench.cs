@@ -79,6 +79,28 @@ namespace public_updater.Tests
                 throw new Exception("on thread", error);
         }
 
+        /// <summary>The main window once its start (Public_Paint) has checked the server.</summary>
+        public static Public Started()
+        {
+            Public main = new Public();
+            WaitFor(() => Text(main, "labPing1") != "");
+            Call(main, "debutApplication");
+            return main;
+        }
+
+        /// <summary>Shows a dialog over a main window, which must be usable again once the dialog ends.</summary>
+        public static void Modal(ThreadStart show)
+        {
+            OnThread(() =>
+            {
+                Form main = new Form();
+                main.Show();
+                show();
+                Assert.True(main.Enabled, "the main window stays disabled");
+                main.Dispose();
+            });
+        }
+
         public static void WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 300 && !condition(); i++)
@@ -92,6 +114,12 @@ namespace public_updater.Tests
         public static object Get(object o, string field)
         {
             return o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>The text of a form's control.</summary>
+        public static string Text(object form, string control)
+        {
+            return ((Control)Get(form, control)).Text;
         }
 
         public static void Set(object o, string field, object value)

@@ -20,7 +20,7 @@ namespace public_updater.Tests
                 File.SetLastWriteTimeUtc(arena, new DateTime(2020, 1, 1));
                 File.Copy(Bench.ModFile(1, "mpmod/cfg/server.cfg"), cfg);
 
-                Bench.OnThread(() => new DialogCheck().ShowDialog());
+                Bench.Modal(() => new DialogCheck().ShowDialog());
 
                 Assert.Equal(new[] { "Files verification finished" }, bench.Messages);
                 Assert.Equal(new DateTime(2020, 1, 1), File.GetLastWriteTimeUtc(arena));
@@ -36,7 +36,7 @@ namespace public_updater.Tests
             using (Bench bench = new Bench())
             {
                 bench.MirrorSlot = 0;
-                Bench.OnThread(() => new DialogCheck().ShowDialog());
+                Bench.Modal(() => new DialogCheck().ShowDialog());
                 Assert.Empty(Directory.GetFileSystemEntries(bench.SourceMods));
                 Assert.Empty(bench.Messages);
             }

@@ -8,11 +8,6 @@ namespace public_updater.Tests
     /// <summary>Jobs 9 and 10: the community packages and their download.</summary>
     public class CommunityTests
     {
-        private static string Text(Public main, string label)
-        {
-            return ((Label)Bench.Get(main, label)).Text;
-        }
-
         [Fact]
         public void PackagesAreListedAndTheSelectedOneDescribed()
         {
@@ -26,11 +21,11 @@ namespace public_updater.Tests
                     Assert.Equal("[ NEW ]\t\tNotation : 4\tName : dm_canyon", list.Items[0].ToString());
                     Assert.Equal("\t\tNotation : 2\tName : graffiti", list.Items[1].ToString());
                     list.SelectedIndex = 0;
-                    Assert.Equal("Author : Kaz", Text(main, "labAutCom"));
-                    Assert.Equal("Type : Map", Text(main, "labTypeCom"));
-                    Assert.Equal("Version : 2", Text(main, "labVersCom"));
-                    Assert.Equal("Name : dm_canyon", Text(main, "labNomCom"));
-                    Assert.Equal("A canyon for eight players.\nTwo bridges, one river.", Text(main, "richDescComm"));
+                    Assert.Equal("Author : Kaz", Bench.Text(main, "labAutCom"));
+                    Assert.Equal("Type : Map", Bench.Text(main, "labTypeCom"));
+                    Assert.Equal("Version : 2", Bench.Text(main, "labVersCom"));
+                    Assert.Equal("Name : dm_canyon", Bench.Text(main, "labNomCom"));
+                    Assert.Equal("A canyon for eight players.\nTwo bridges, one river.", Bench.Text(main, "richDescComm"));
                     Assert.Equal(64, ((PictureBox)Bench.Get(main, "pictComm")).BackgroundImage.Width);
                     Assert.Equal("Notation : 4/4", ((ToolTip)Bench.Get(main, "toolTip1")).GetToolTip((PictureBox)Bench.Get(main, "picNote")));
                     main.Dispose();
@@ -54,7 +49,7 @@ namespace public_updater.Tests
         {
             using (Bench bench = new Bench())
             {
-                Bench.OnThread(() => new DialogPackage("http://updates.example/packages/1/dm_canyon.zip", bench.SourceMods, "dm_canyon").ShowDialog());
+                Bench.Modal(() => new DialogPackage("http://updates.example/packages/1/dm_canyon.zip", bench.SourceMods, "dm_canyon").ShowDialog());
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Bench.Data, "packages", "1", "files", "maps", "dm_canyon.bsp")),
                     File.ReadAllBytes(bench.Installed("maps/dm_canyon.bsp")));
                 Assert.Empty(bench.Messages);

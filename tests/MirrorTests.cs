@@ -6,11 +6,6 @@ namespace public_updater.Tests
     /// <summary>Job 4: the mirror window.</summary>
     public class MirrorTests
     {
-        private static string Text(DialogMirr d, string label)
-        {
-            return ((Label)Bench.Get(d, label)).Text;
-        }
-
         private static bool Enabled(DialogMirr d, int slot)
         {
             return ((Button)Bench.Get(d, "butOk" + slot)).Enabled;
@@ -25,12 +20,12 @@ namespace public_updater.Tests
                 Bench.OnThread(() =>
                 {
                     DialogMirr d = new DialogMirr();
-                    Assert.Equal(new[] { "Main", "France" }, new[] { Text(d, "Nom1"), Text(d, "loc1") });
-                    Assert.Equal(new[] { "Backup", "Canada" }, new[] { Text(d, "nom2"), Text(d, "loc2") });
-                    Assert.Equal("Not available", Text(d, "nom3"));
-                    Assert.Equal("Not available", Text(d, "nom4"));
-                    Assert.Equal(users.ToString(), Text(d, "user2"));
-                    Bench.WaitFor(() => Text(d, "ping1").EndsWith(" ms") && Text(d, "ping3") == "Time Out" && Text(d, "ping4") == "Time Out");
+                    Assert.Equal(new[] { "Main", "France" }, new[] { Bench.Text(d, "Nom1"), Bench.Text(d, "loc1") });
+                    Assert.Equal(new[] { "Backup", "Canada" }, new[] { Bench.Text(d, "nom2"), Bench.Text(d, "loc2") });
+                    Assert.Equal("Not available", Bench.Text(d, "nom3"));
+                    Assert.Equal("Not available", Bench.Text(d, "nom4"));
+                    Assert.Equal(users.ToString(), Bench.Text(d, "user2"));
+                    Bench.WaitFor(() => Bench.Text(d, "ping1").EndsWith(" ms") && Bench.Text(d, "ping3") == "Time Out" && Bench.Text(d, "ping4") == "Time Out");
                     Bench.WaitFor(() => Enabled(d, 1) && Enabled(d, 2) && Enabled(d, 5));
                     Assert.False(Enabled(d, 3));
                     Assert.False(Enabled(d, 4));
@@ -53,7 +48,7 @@ namespace public_updater.Tests
             using (Bench bench = new Bench())
             {
                 bench.MirrorSlot = 0;
-                Bench.OnThread(Public.affich_mirroir);
+                Bench.Modal(Public.affich_mirroir);
                 Assert.True(Public.estAnnule);
             }
         }

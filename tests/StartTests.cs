@@ -19,22 +19,14 @@ namespace public_updater.Tests
                 {
                     Bench.Click(new langChoose(), "butFr_Click");
                     Public main = Application.OpenForms.OfType<Public>().Single();
-                    Assert.Equal("Vérifier la validité des fichiers", ((Button)Bench.Get(main, "buttCheck")).Text);
-                    Assert.Equal("Télécharger", ((Button)Bench.Get(main, "butTelComm")).Text);
+                    Assert.Equal("Vérifier la validité des fichiers", Bench.Text(main, "buttCheck"));
+                    Assert.Equal("Télécharger", Bench.Text(main, "butTelComm"));
                     main.Dispose();
                 });
                 Assert.Contains("<language>fr</language>", File.ReadAllText("lang.xml"));
                 Assert.True(File.Exists("fr.resx"));
                 Assert.Empty(bench.Messages);
             }
-        }
-
-        private static Public Started()
-        {
-            Public main = new Public();
-            Bench.WaitFor(() => ((Label)Bench.Get(main, "labPing1")).Text != "");
-            Bench.Call(main, "debutApplication");
-            return main;
         }
 
         [Fact]
@@ -44,12 +36,12 @@ namespace public_updater.Tests
             {
                 Bench.OnThread(() =>
                 {
-                    Public main = Started();
-                    Assert.Equal("Update : 3", ((Label)Bench.Get(main, "label8")).Text);
+                    Public main = Bench.Started();
+                    Assert.Equal("Update : 3", Bench.Text(main, "label8"));
                     long taille = new FileInfo(Bench.ModFile(3, "mpmod/cfg/server.cfg")).Length;
-                    Assert.Equal("Size : " + taille / 1024 + " KB", ((Label)Bench.Get(main, "labTaille")).Text);
-                    Assert.Equal("Date : 2026-12-06", ((Label)Bench.Get(main, "labDate")).Text);
-                    Assert.Equal("Longer rounds and a frag limit.", ((TextBox)Bench.Get(main, "txtDescript")).Text);
+                    Assert.Equal("Size : " + taille / 1024 + " KB", Bench.Text(main, "labTaille"));
+                    Assert.Equal("Date : 2026-12-06", Bench.Text(main, "labDate"));
+                    Assert.Equal("Longer rounds and a frag limit.", Bench.Text(main, "txtDescript"));
                     Assert.Equal(3, ((ComboBox)Bench.Get(main, "comboUpdate")).Items.Count);
                     Assert.True(((Button)Bench.Get(main, "btnUpdate")).Enabled);
                     Assert.True(main.Visible);
@@ -66,8 +58,8 @@ namespace public_updater.Tests
             {
                 Bench.OnThread(() =>
                 {
-                    Public main = Started();
-                    Assert.Equal("Il n'y a pas de nouvelle mise à jour.", ((Label)Bench.Get(main, "labMessage")).Text);
+                    Public main = Bench.Started();
+                    Assert.Equal("Il n'y a pas de nouvelle mise à jour.", Bench.Text(main, "labMessage"));
                     Assert.False(((Button)Bench.Get(main, "btnUpdate")).Enabled);
                     main.Dispose();
                 });
@@ -84,7 +76,7 @@ namespace public_updater.Tests
                 try
                 {
                     File.WriteAllText(settings, before.Replace("\"maintenance\": \"off\"", "\"maintenance\": \"on\""));
-                    Bench.OnThread(() => Started().Dispose());
+                    Bench.OnThread(() => Bench.Started().Dispose());
                 }
                 finally
                 {
@@ -123,7 +115,7 @@ namespace public_updater.Tests
         {
             using (Bench bench = new Bench("en", 0, 0))
             {
-                Bench.OnThread(() => Started().Dispose());
+                Bench.OnThread(() => Bench.Started().Dispose());
                 Assert.Equal("A new version of the updater is available", bench.Messages.First());
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Bench.Data, "updater", "public_updater_2.exe")), File.ReadAllBytes("public_updater_2.exe"));
                 Assert.Equal("<config><version>0</version><updater>1</updater></config>", File.ReadAllText("config.xml"));

@@ -80,9 +80,7 @@ namespace public_updater.Tests
             {
                 Bench.OnThread(() =>
                 {
-                    Public main = new Public();
-                    Bench.WaitFor(() => ((Label)Bench.Get(main, "labPing1")).Text != "");
-                    Bench.Call(main, "debutApplication");
+                    Public main = Bench.Started();
                     ((ComboBox)Bench.Get(main, "comboUpdate")).SelectedIndex = 2;
                     Bench.Click(main, "btnReDL_Click");
                     Bench.WaitFor(() => bench.Messages.Length > 0);

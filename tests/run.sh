@@ -10,5 +10,9 @@ export STUB_DATA="$work/data" DOTNET_CLI_HOME="$HOME" HOME="$work"
 cp -r stubs/data "$STUB_DATA"
 pkill -f "stubs/server.py" || true
 source stubs/env.sh --data "$STUB_DATA"
-trap 'pkill -f "stubs/server.py"; rm -rf "$work"' EXIT
-xvfb-run -a -s "-screen 0 1024x768x24" dotnet test --no-build tests/public_updater.Tests.csproj "$@"
+n=99; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
+Xvfb :$n -screen 0 1024x768x24 -nolisten tcp >/dev/null 2>&1 &
+xvfb=$!
+trap 'kill $xvfb; pkill -f "stubs/server.py"; rm -rf "$work"' EXIT
+for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.1; done
+DISPLAY=:$n dotnet test --no-build tests/public_updater.Tests.csproj "$@"
