@@ -1596,7 +1596,7 @@ namespace public_updater
             int valeurPourCent = (valeurProg * 100) / octetTotal;
          
             int debitDL = progDownload.Value/temps/1024;
-            int mint = ((octetTotal-(temps*debitDL))/debitDL)/1024;
+            int mint = (octetTotal/1024-(temps*debitDL))/debitDL;
             int heure = (mint / 3600);
             int min = ((mint - (heure * 3600))/60);
             int sec = (mint - ((heure * 3600) + (min * 60)));

@@ -64,6 +64,27 @@ namespace public_updater.Tests
         }
 
         [Fact]
+        public void ProgressShowsSpeedElapsedAndRemainingTime()
+        {
+            using (Bench bench = new Bench())
+            {
+                Bench.OnThread(() =>
+                {
+                    Public main = new Public();
+                    ProgressBar bar = (ProgressBar)Bench.Get(main, "progDownload");
+                    bar.Maximum = 100 * 1024;
+                    bar.Value = 20 * 1024;
+                    Bench.Set(main, "octetTotal", 100 * 1024);
+                    Bench.Set(main, "temps", 9);
+                    Bench.Click(main, "timer1_Tick");
+                    Assert.Equal("2 KB/s          0:0:10 Elapsed          0:0:40 Left", Bench.Text(main, "labTransfert"));
+                    Assert.Equal("Downloaded :  20 / 100 KB", Bench.Text(main, "labTransfere"));
+                    main.Dispose();
+                });
+            }
+        }
+
+        [Fact]
         public void FailingMirrorIsSwitchedForAnotherOfTheList()
         {
             using (Bench bench = new Bench())
