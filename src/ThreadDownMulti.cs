@@ -74,7 +74,7 @@ namespace public_updater
 					char[] sep = {'\t'};
 					string[] fichiers = file1.Split(sep);
 					
-					string update = fichiers[1];
+					string update = strFile2 + fichiers[1];
 					
 					char[] sep2 = {'\n'};
 					string[] fichiersa = update.Split(sep2);
