@@ -127,6 +127,7 @@ namespace public_updater
 			catch
 			{
 				Public.affich_message(Public.rechercheLang("PackError"));
+				d.Visible = false;
 			}
 		}
 	}

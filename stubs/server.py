@@ -113,6 +113,8 @@ def fichier(path):
         folder = os.path.join(args.data, "packages", parts[1])
         if parts[2].endswith(".zip"):
             files = os.path.join(folder, "files")
+            if not os.path.isdir(files):
+                return None
             return zip_of([(os.path.relpath(os.path.join(d, n), files).replace(os.sep, "/"), os.path.join(d, n))
                            for d, _, names in os.walk(files) for n in names])
         path = os.path.join(folder, parts[2])

@@ -81,7 +81,7 @@ namespace public_updater.Tests
         {
             using (Bench bench = new Bench())
             {
-                Bench.OnThread(new ThreadDLCom(new ProgressBar(), "http://updates.example/packages/9/none.zip", bench.SourceMods, new Label(), null).ExecuteThread);
+                Bench.Modal(() => new DialogPackage("http://updates.example/packages/9/none.zip", bench.SourceMods, "none").ShowDialog());
                 Assert.Equal(new[] { "Impossible to download package.  " }, bench.Messages);
             }
         }
