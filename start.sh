@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build -nologo -v q public_updater.csproj
-source stubs/env.sh
+source stubs/env.sh --data stubs/data   # its own arguments, not the SourceMod folder
 sourcemods=$(realpath -m "${1:-$out/sourcemods}")
 mkdir -p "$sourcemods" "$HOME/.mono/registry/CurrentUser/software/valve/steam"
 echo "<values><value name=\"SourceModInstallPath\" type=\"string\">$sourcemods</value></values>" \

@@ -14,5 +14,6 @@ n=99; while [ -e /tmp/.X$n-lock ]; do n=$((n + 1)); done
 Xvfb :$n -screen 0 1024x768x24 -nolisten tcp >/dev/null 2>&1 &
 xvfb=$!
 trap 'kill $xvfb; pkill -f "stubs/server.py"; rm -rf "$work"' EXIT
-for i in $(seq 50); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.1; done
+for i in $(seq 300); do [ -e /tmp/.X11-unix/X$n ] && break; sleep 0.1; done
+[ -e /tmp/.X11-unix/X$n ] || { echo "Xvfb :$n did not start within 30 s: tests not run"; exit 1; }
 DISPLAY=:$n dotnet test --no-build tests/public_updater.Tests.csproj "$@"
