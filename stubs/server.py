@@ -46,7 +46,7 @@ def lines_files(version):
             data = open(path, "rb").read()
             out.append("<fichier><repertoire>%s</repertoire><nom>%s</nom><MD5>%s</MD5><taille>%d</taille>"
                        "<versFich>%d</versFich></fichier>" % (rep, name, hashlib.md5(data).hexdigest().upper(), len(data), number))
-    return "\n".join(out)
+    return "".join(line + "\n" for line in out)
 
 
 def action(q):

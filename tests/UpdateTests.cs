@@ -121,8 +121,8 @@ namespace public_updater.Tests
                     // The update starts: the server's list is kept in update.xml ...
                     ThreadDownMulti first = new ThreadDownMulti(0, 1, new ProgressBar(), new ListBox(), new Label(), new Button(), Mirrors(), "http://updates.example/mirrors/1/");
                     Assert.Equal(Bench.Server("getFichiers&version=0"), File.ReadAllText("update.xml"));
-                    // ... and Public's timer saves the file in progress (the second), then the updater is stopped.
-                    first.fichEnCours = (fichierMulti)((System.Collections.ArrayList)Bench.Get(first, "lesFich"))[1];
+                    // ... and Public's timer saves the file in progress (the last), then the updater is stopped.
+                    first.fichEnCours = (fichierMulti)((System.Collections.ArrayList)Bench.Get(first, "lesFich"))[2];
                     Public main = new Public();
                     Bench.Set(main, "ExempleThread", first);
                     Bench.Call(main, "save_position");
@@ -130,7 +130,7 @@ namespace public_updater.Tests
                 });
                 Assert.True(File.Exists("error_update.xml"));
                 Update(0, new ListBox(), "http://updates.example/mirrors/1/", Mirrors());
-                AssertInstalled(bench, 1);
+                AssertInstalled(bench, 2);
             }
         }
     }
