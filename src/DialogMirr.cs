@@ -739,8 +739,9 @@ namespace public_updater
             catch
             {
                 // Covers network errors, malformed XML, missing tags and a non-integer version
-                // alike.
+                // alike. An ip read before the failure is dropped, so no ping enables the button.
                 this.butOk1.Enabled = false;
+                ipMir1 = null;
                 this.Nom1.Text = Public.rechercheLang("MirrDispo"); ;
                 this.loc1.Text = "";
                 this.user1.Text = "";
@@ -792,6 +793,7 @@ namespace public_updater
             catch
             {
                 this.butOk2.Enabled = false;
+                ipMir2 = null;
                 this.nom2.Text = Public.rechercheLang("MirrDispo");
                 this.loc2.Text = "";
                 this.user2.Text = "";
@@ -862,6 +864,7 @@ namespace public_updater
             catch
             {
                 this.butOk3.Enabled = false;
+                ipMir3 = null;
                 this.nom3.Text = Public.rechercheLang("MirrDispo");
                 this.loc3.Text = "";
                 this.user3.Text = "";
@@ -912,6 +915,7 @@ namespace public_updater
             catch
             {
                 this.butOk4.Enabled = false;
+                ipMir4 = null;
                 this.nom4.Text = Public.rechercheLang("MirrDispo");
                 this.loc4.Text = "";
                 this.user4.Text = "";
@@ -962,6 +966,7 @@ namespace public_updater
             catch
             {
                 this.butOk5.Enabled = false;
+                ipMir5 = null;
                 this.nom5.Text = Public.rechercheLang("MirrDispo");
                 this.loc5.Text = "";
                 this.user5.Text = "";

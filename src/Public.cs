@@ -108,7 +108,7 @@ namespace public_updater
          choixLang(langue);
 
          //Vérifier le Ping
-         ping("updates.example",labPing1,btnUpdate);
+         ping("updates.example",labPing1,btnUpdate).Join();
             
          if(labPing1.Text.Equals("Time Out"))
          {
@@ -1159,11 +1159,13 @@ namespace public_updater
       ///<param name="ip">IP du serveur</param>
       ///<param name="label">label à prendre dans l'Updater pour écrire le temps de la ping</param>
       ///<param name="button">Button à paramètrer si déconnexion au serveur</param>
-      public static void ping(string ip, Label label, Button button)
+      ///<returns>le thread du ping, à attendre pour lire le résultat</returns>
+      public static Thread ping(string ip, Label label, Button button)
       {
          ThreadPing exemThread = new ThreadPing(ip,label,button);
          Thread thrExemThread = new Thread(new ThreadStart(exemThread.ExecuteThread));
          thrExemThread.Start();
+         return thrExemThread;
       
       }
       ///<summary>
@@ -1300,7 +1302,7 @@ namespace public_updater
          }
          catch
          {
-            pictComm.Image = ((System.Drawing.Image)(resources.GetObject("pictComm.Image")));
+            pictComm.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pictComm.BackgroundImage")));
          }
 
          labAutCom.Text = rechercheLang("AutCom")+ " " + auteur;		

@@ -42,6 +42,7 @@ namespace public_updater
 				//Working only with english version
 				char[] sep = {'=','m'};
 				string[] strings = myProcess.StandardOutput.ReadToEnd().Split(sep);
+				myProcess.Close();
 
 				bool play = false;
 				int i = 0;

@@ -27,9 +27,8 @@ namespace public_updater
         public static void ecrire_langue()
         {
             // Both writes share one try block. If creating or writing en.resx throws, the fr.resx
-            // write is skipped, and any exception from either file ends the method without
-            // reaching the caller. A caller cannot tell from this method whether either file
-            // exists afterwards.
+            // write is skipped, and any exception from either file ends the method: it is shown
+            // to the user in a message box and does not reach the caller.
             try
             {
                 // StreamWriter with only a path writes UTF-8 without a byte order mark. This
@@ -49,6 +48,7 @@ namespace public_updater
             }
             catch (Exception e)
             {
+                MessageBox.Show("langue Write" + e.ToString());
             }
         }
 

@@ -73,7 +73,7 @@ def action(q):
         if m is None:
             return "null"
         return ("<mirroir><url>%s/mirrors/%s/</url><ip>%s</ip><nom>%s</nom><type>%s</type><pays>%s</pays>"
-                "<version>%d</version></mirroir>" % (HOST, q["numero"][0], m["ip"], m["nom"], m["type"], m["pays"], m["version"]))
+                "<version>%s</version></mirroir>" % (HOST, q["numero"][0], m["ip"], m["nom"], m["type"], m["pays"], m["version"]))
     if act in ("getUsers", "connectMirr"):
         k = q["numero"][0]
         with lock:

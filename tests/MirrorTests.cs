@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +40,34 @@ namespace public_updater.Tests
                     new object[] { Public.lesMirroirs.Items[0], Public.lesMirroirs.Items[1], Public.lesMirroirs.Items[2] });
                 Assert.Equal(3, Public.lesMirroirs.Items.Count);
                 Assert.Equal((users + 1).ToString(), Bench.Server("getUsers&numero=2"));
+            }
+        }
+
+        [Fact]
+        public void SlotWhoseDetailsFailToParseStaysGreyedAfterItsPing()
+        {
+            string settings = Path.Combine(Bench.Data, "server.json");
+            string before = File.ReadAllText(settings);
+            using (Bench bench = new Bench())
+            {
+                try
+                {
+                    // Slot 4 answers with its ip, then a version that is not a number.
+                    File.WriteAllText(settings, before.Replace("    null,", "    {\"nom\": \"New\", \"pays\": \"Italia\", \"type\": \"http\", \"version\": \"\", \"ip\": \"updates.example\"},"));
+                    Bench.OnThread(() =>
+                    {
+                        DialogMirr d = new DialogMirr();
+                        Bench.WaitFor(() => Bench.Text(d, "ping4") != "" && Bench.Text(d, "ping1").EndsWith(" ms"));
+                        Assert.Equal("Not available", Bench.Text(d, "nom4"));
+                        Assert.Equal("Time Out", Bench.Text(d, "ping4"));
+                        Assert.False(Enabled(d, 4));
+                        d.Dispose();
+                    });
+                }
+                finally
+                {
+                    File.WriteAllText(settings, before);
+                }
             }
         }
 
