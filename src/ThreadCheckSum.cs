@@ -50,7 +50,7 @@ namespace public_updater
 				string result = Public.envoiInfoServeur("getFichiers&version=0");
 				
 				char[] sep = {'\n'};
-				string[] fichiers = result.Split(sep);
+				string[] fichiers = result.TrimEnd(sep).Split(sep);
 				
 				for(int i = 0; i < fichiers.Length; i++)
 				{
@@ -71,6 +71,7 @@ namespace public_updater
 			catch (System.Exception e)
 			{
 				System.Console.WriteLine("Caught Error 1 Downl:" + e.ToString());
+				throw;
 			}
 		}
 		
@@ -101,6 +102,10 @@ namespace public_updater
 	            	System.Console.WriteLine("Fichier : " + urlMir1+cheminD );
 	            	
 	            	telechargeFichier(cheminD,cheminA);
+	        	}
+	        	else
+	        	{
+	        		throw;
 	        	}
         	}
 		}
@@ -215,6 +220,11 @@ namespace public_updater
 						char[] sep2 = {'\\'};
 						string[] listeRepertoire = repertoire.Split(sep2);
 						
+						if(!ThreadDLCom.estDansDossier(directSource, directSource + "\\" + repertoire + "\\" + nom))
+						{
+							throw new Exception(repertoire + "\\" + nom);
+						}
+						
 						DirectoryInfo fTemp = new DirectoryInfo(directSource + "/elmedor_multi/tmp/" + repertoire);
 						fTemp.Create();
 						DirectoryInfo fTemp2 = new DirectoryInfo(directSource + "\\" + repertoire );
@@ -229,7 +239,13 @@ namespace public_updater
 						
 						string cheminA = directSource;
 						
-						decompressFichier(cheminD,cheminA,directSource + "\\" + repertoire + "\\" + nom);
+						decompressFichier(cheminD,cheminA,directSource + "/elmedor_multi/tmp/" + repertoire + "\\" + nom);
+						
+						//le fichier n'est installe que si son MD5 est celui de la liste
+						if(!Public.MD5_File(directSource + "/elmedor_multi/tmp/" + repertoire + "\\" + nom).Equals(objVar.getMD5()))
+						{
+							throw new Exception(repertoire + "\\" + nom);
+						}
 		            	
 						DirectoryInfo fTemp3 = new DirectoryInfo(directSource + "\\" + repertoire + "\\" );
 						fTemp3.Create();
@@ -246,6 +262,7 @@ namespace public_updater
 					catch(Exception e)
 					{
 						System.Console.WriteLine("Caught Error 1 Downl:" + e.ToString());
+						throw;
 					}
 					progressCheckDL.Value += objVar.getTaille();
 				}

@@ -70,9 +70,11 @@ namespace public_updater
 	            s.Close();
 			}
 			catch
-			{}
+			{
+				throw;
+			}
 		}
-		private static bool estDansDossier(string dossier, string chemin)
+		public static bool estDansDossier(string dossier, string chemin)
 		{
 			string baseComplet = Path.GetFullPath(dossier + "\\");
 			string cheminComplet = Path.GetFullPath(chemin);
@@ -80,6 +82,7 @@ namespace public_updater
 		}
 		public void ExecuteThread()
 		{
+			FileStream SourceStream = null;
 			try
 			{
 				pb.Visible = true;
@@ -89,7 +92,7 @@ namespace public_updater
 				pb.Step = 1024;
 			
 				// Stream to write File
-				FileStream SourceStream = new FileStream(RepSource + "/tempCom.zip", FileMode.Create);
+				SourceStream = new FileStream(RepSource + "/tempCom.zip", FileMode.Create);
 				
 				WebRequest wr = WebRequest.Create(url);
 				WebResponse response = wr.GetResponse();
@@ -110,9 +113,9 @@ namespace public_updater
 				{
 					SourceStream.Write(downBuffer, 0, bytesSize);
 					// Update Progress Bar
-					pb.PerformStep();
-					cont++;
-					label1.Text = cont +" "+ Public.rechercheLang("KB");
+					pb.Increment(bytesSize);
+					cont += bytesSize;
+					label1.Text = cont / 1024 +" "+ Public.rechercheLang("KB");
 					
 				}
 				// Close All
@@ -126,6 +129,8 @@ namespace public_updater
 			}
 			catch
 			{
+				if(SourceStream != null)
+					SourceStream.Close();
 				Public.affich_message(Public.rechercheLang("PackError"));
 				d.Visible = false;
 			}

@@ -77,7 +77,7 @@ namespace public_updater
 					string update = strFile2 + fichiers[1];
 					
 					char[] sep2 = {'\n'};
-					string[] fichiersa = update.Split(sep2);
+					string[] fichiersa = update.TrimEnd(sep2).Split(sep2);
 					
 					for(int i = 0; i < fichiersa.Length; i++)
 					{
@@ -118,7 +118,7 @@ namespace public_updater
 					catch{}
 					
 					char[] sep = {'\n'};
-					string[] fichiers = result.Split(sep);
+					string[] fichiers = result.TrimEnd(sep).Split(sep);
 					
 					for(int i = 0; i < fichiers.Length; i++)
 					{
@@ -137,7 +137,10 @@ namespace public_updater
 					}
 				}
 			}
-			catch{}
+			catch
+			{
+				throw;
+			}
 		}
 		
 		private void telechargeFichier(string cheminD,string cheminA)
@@ -162,6 +165,10 @@ namespace public_updater
 	            	urlMir1 = selectedMirroir;
 	            	
 	            	telechargeFichier(cheminD,cheminA);
+	        	}
+	        	else
+	        	{
+	        		throw;
 	        	}
         	}
 		}
@@ -225,6 +232,11 @@ namespace public_updater
 						char[] sep2 = {'\\'};
 						string[] listeRepertoire = repertoire.Split(sep2);
 						
+						if(!ThreadDLCom.estDansDossier(directSource, directSource + "\\" + repertoire + "\\" + nom))
+						{
+							throw new Exception(repertoire + "\\" + nom);
+						}
+						
 						DirectoryInfo fTemp = new DirectoryInfo(directSource + "/mp_updater/tmp/" + repertoire);
 						fTemp.Create();
 						DirectoryInfo fTemp2 = new DirectoryInfo(directSource + "\\" + repertoire );
@@ -238,7 +250,13 @@ namespace public_updater
 						
 						string cheminA = directSource;
 						
-						decompressFichier(cheminD,cheminA,directSource + "\\" + repertoire + "\\" + nom);
+						decompressFichier(cheminD,cheminA,directSource + "/mp_updater/tmp/" + repertoire + "\\" + nom);
+						
+						//le fichier n'est installe que si son MD5 est celui de la liste
+						if(!Public.MD5_File(directSource + "/mp_updater/tmp/" + repertoire + "\\" + nom).Equals(objVar.getMD5()))
+						{
+							throw new Exception(repertoire + "\\" + nom);
+						}
 		            	
 						DirectoryInfo fTemp3 = new DirectoryInfo(directSource + "\\" + repertoire + "\\" );
 						fTemp3.Create();
@@ -255,6 +273,7 @@ namespace public_updater
 					catch(Exception e)
 					{
 						txtDownload.Items.Add(Public.rechercheLang("error")+repertoire+"\\"+nom);
+						throw;
 					}
 					progressDownload.Value += objVar.getTaille();
 				}
@@ -271,7 +290,10 @@ namespace public_updater
 
 			}
 			catch
-			{}
+			{
+				Public.affich_message(Public.rechercheLang("ErrorMAJ"));
+				Public.Exit();
+			}
 		}
 	}
 }

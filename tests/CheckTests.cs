@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace public_updater.Tests
@@ -27,6 +28,30 @@ namespace public_updater.Tests
                 Assert.Equal(File.ReadAllBytes(Bench.ModFile(3, "mpmod/cfg/server.cfg")), File.ReadAllBytes(cfg));
                 Assert.Equal(File.ReadAllBytes(Bench.ModFile(2, "mpmod/materials/skins/player.vmt")),
                     File.ReadAllBytes(bench.Installed("mpmod/materials/skins/player.vmt")));
+            }
+        }
+
+        [Fact]
+        public void VerifyStopsAndKeepsTheFileThatNoMirrorServesIntact()
+        {
+            using (Bench bench = new Bench())
+            {
+                string[] files = { "mpmod/maps/dm_arena.bsp", "mpmod/materials/skins/player.vmt", "mpmod/cfg/server.cfg" };
+                for (int i = 0; i < files.Length; i++)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(bench.Installed(files[i])));
+                    File.Copy(Bench.ModFile(i + 1, files[i]), bench.Installed(files[i]));
+                }
+                File.WriteAllText(bench.Installed(files[2]), "changed");
+                // Mirror 4 serves nothing; the out-of-date mirror 3 serves update 1's server.cfg.
+                foreach (string mirror in new[] { "http://updates.example/mirrors/4/", "http://updates.example/mirrors/3/" })
+                {
+                    ListBox mirrors = new ListBox();
+                    mirrors.Items.Add(mirror);
+                    Bench.OnThread(() => new ThreadCheckSum(new ProgressBar(), new ProgressBar(), mirrors, mirror, new DialogCheck()).ExecuteThread());
+                }
+                Assert.Equal("changed", File.ReadAllText(bench.Installed(files[2])));
+                Assert.Equal(new[] { "Impossible to continue the files verification", "Impossible to continue the files verification" }, bench.Messages);
             }
         }
 

@@ -77,6 +77,18 @@ namespace public_updater.Tests
         }
 
         [Fact]
+        public void PackageThatIsNoZipIsTold()
+        {
+            using (Bench bench = new Bench())
+            {
+                string page = Path.Combine(bench.Dir, "page.zip");
+                File.WriteAllText(page, "<html>Not found</html>");
+                Bench.Modal(() => new DialogPackage(new System.Uri(page).AbsoluteUri, bench.SourceMods, "page").ShowDialog());
+                Assert.Equal(new[] { "Impossible to download package.  " }, bench.Messages);
+            }
+        }
+
+        [Fact]
         public void PackageThatCannotBeDownloadedIsTold()
         {
             using (Bench bench = new Bench())

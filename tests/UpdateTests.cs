@@ -95,6 +95,27 @@ namespace public_updater.Tests
         }
 
         [Fact]
+        public void FileThatCannotBeHadIntactStopsTheUpdateAndKeepsTheInstalledCopy()
+        {
+            using (Bench bench = new Bench())
+            {
+                foreach (string file in new[] { Files[0], Files[2] })
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(bench.Installed(file)));
+                    File.WriteAllText(bench.Installed(file), "old");
+                }
+                // No mirror of the list serves the first file ...
+                Update(0, new ListBox(), "http://updates.example/mirrors/4/", Mirrors("http://updates.example/mirrors/4/"));
+                // ... and the out-of-date mirror 3 serves update 1's server.cfg, whose MD5 is not the list's.
+                Update(2, new ListBox(), "http://updates.example/mirrors/3/", Mirrors("http://updates.example/mirrors/3/"));
+                Assert.Equal("old", File.ReadAllText(bench.Installed(Files[0])));
+                Assert.Equal("old", File.ReadAllText(bench.Installed(Files[2])));
+                Assert.Equal(new[] { "Impossible to update the multiplayers mod.", "Impossible to update the multiplayers mod." }, bench.Messages);
+                Assert.Equal("<config><version>0</version><updater>1</updater></config>", File.ReadAllText("config.xml"));
+            }
+        }
+
+        [Fact]
         public void GoDownloadsAgainFromTheChosenUpdate()
         {
             using (Bench bench = new Bench("en", 3))
