@@ -89,7 +89,6 @@ namespace public_updater
 				
 				pb.Minimum=1;
 				pb.Value = 1;
-				pb.Step = 1024;
 			
 				// Stream to write File
 				SourceStream = new FileStream(RepSource + "/tempCom.zip", FileMode.Create);
