@@ -988,7 +988,7 @@ namespace public_updater
 		void Dialogue_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
             Utils.ReleaseCapture();
-            Utils.SendMessage(Handle, 274, 61458, false);
+            Utils.SendMessage(Handle, Utils.WM_SYSCOMMAND, 61458, false);
 		}
 
 		private void DialogMirr_Load(object sender, System.EventArgs e)

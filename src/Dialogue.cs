@@ -75,7 +75,7 @@ namespace public_updater
 		void Dialogue_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			Utils.ReleaseCapture();
-			Utils.SendMessage(Handle, 274, 61458, false);
+			Utils.SendMessage(Handle, Utils.WM_SYSCOMMAND, 61458, false);
 		}
 	}
 }

@@ -1362,42 +1362,42 @@ namespace public_updater
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
 
       private void tabMenu_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
 
       private void tabMulti_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
 
       private void tabIndex_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
 
       private void tabCoop_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
 
       private void tabComm_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
       {
          //Déplacer le formulaire
          Utils.ReleaseCapture();
-         Utils.SendMessage(Handle,0x112,0xF012,false);
+         Utils.SendMessage(Handle,Utils.WM_SYSCOMMAND,0xF012,false);
       }
       private void pictComm_Click(object sender, System.EventArgs e)
       {
