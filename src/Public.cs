@@ -77,7 +77,7 @@ namespace public_updater
       private string ReperSourceMods;
       private System.Collections.ArrayList lesFichiers;
       private System.Windows.Forms.Timer timer1;
-      private ThreadDownMulti ExempleThread;
+      private ThreadDownMulti threadDownMulti;
 
       //Var de CLasse
       public static string langue = "en";
@@ -891,10 +891,10 @@ namespace public_updater
             {  
 		         timer1.Start();
                
-               ExempleThread = new ThreadDownMulti(version,	versionUpdate,progDownload,txtDownload,labPourDownload,btnUpdate,lesMirroirs,urlMir1);
-               Thread thrExempleThread = new Thread(new ThreadStart(ExempleThread.ExecuteThread));
-               thrExempleThread.Start();
-               octetTotal = ExempleThread.octetTotal;
+               threadDownMulti = new ThreadDownMulti(version,	versionUpdate,progDownload,txtDownload,labPourDownload,btnUpdate,lesMirroirs,urlMir1);
+               Thread thrDownMulti = new Thread(new ThreadStart(threadDownMulti.ExecuteThread));
+               thrDownMulti.Start();
+               octetTotal = threadDownMulti.octetTotal;
                btnReDL.Enabled=false;
                buttCheck.Enabled = false;
          
@@ -1162,10 +1162,10 @@ namespace public_updater
       ///<returns>le thread du ping, à attendre pour lire le résultat</returns>
       public static Thread ping(string ip, Label label, Button button)
       {
-         ThreadPing exemThread = new ThreadPing(ip,label,button);
-         Thread thrExemThread = new Thread(new ThreadStart(exemThread.ExecuteThread));
-         thrExemThread.Start();
-         return thrExemThread;
+         ThreadPing threadPing = new ThreadPing(ip,label,button);
+         Thread thrPing = new Thread(new ThreadStart(threadPing.ExecuteThread));
+         thrPing.Start();
+         return thrPing;
       
       }
       ///<summary>
@@ -1492,7 +1492,7 @@ namespace public_updater
       {
          string xml = "";
          fichierMulti ficheEnCours;
-         ficheEnCours = ExempleThread.fichEnCours;
+         ficheEnCours = threadDownMulti.fichEnCours;
          xml += "<fichier><repertoire>"+ficheEnCours.getRepertoire()+"</repertoire>";
          xml += "<nom>"+ficheEnCours.getNom()+"</nom>";
          xml += "<MD5>"+ficheEnCours.getMD5()+"</MD5>";

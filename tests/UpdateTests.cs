@@ -145,7 +145,7 @@ namespace public_updater.Tests
                     // ... and Public's timer saves the file in progress (the last), then the updater is stopped.
                     first.fichEnCours = (fichierMulti)((System.Collections.ArrayList)Bench.Get(first, "lesFich"))[2];
                     Public main = new Public();
-                    Bench.Set(main, "ExempleThread", first);
+                    Bench.Set(main, "threadDownMulti", first);
                     Bench.Call(main, "save_position");
                     main.Dispose();
                 });
