@@ -54,14 +54,14 @@ namespace public_updater
 				
 				for(int i = 0; i < fichiers.Length; i++)
 				{
-					System.Xml.XmlDocument encoder = new System.Xml.XmlDocument();
-					encoder.LoadXml(fichiers[i]);
+					System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
+					xmlDoc.LoadXml(fichiers[i]);
 					
-					string repertoire = encoder.GetElementsByTagName("repertoire").Item(0).InnerText;
-					string nom = encoder.GetElementsByTagName("nom").Item(0).InnerText;
-					string MD5 = encoder.GetElementsByTagName("MD5").Item(0).InnerText;
-					int taille = int.Parse(encoder.GetElementsByTagName("taille").Item(0).InnerText);
-					int versFich = int.Parse(encoder.GetElementsByTagName("versFich").Item(0).InnerText);
+					string repertoire = xmlDoc.GetElementsByTagName("repertoire").Item(0).InnerText;
+					string nom = xmlDoc.GetElementsByTagName("nom").Item(0).InnerText;
+					string MD5 = xmlDoc.GetElementsByTagName("MD5").Item(0).InnerText;
+					int taille = int.Parse(xmlDoc.GetElementsByTagName("taille").Item(0).InnerText);
+					int versFich = int.Parse(xmlDoc.GetElementsByTagName("versFich").Item(0).InnerText);
 					
 					fichierMulti temp = new fichierMulti(repertoire, nom, taille, MD5, versFich);
 					lesFich.Add(temp);
