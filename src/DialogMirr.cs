@@ -617,7 +617,7 @@ namespace public_updater
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Sélectionner le serveur de fichiers à utiliser";
 			this.TransparencyKey = System.Drawing.Color.Black;
-			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Dialogue_MouseDown);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DialogMirr_MouseDown);
 			this.Load += new System.EventHandler(this.DialogMirr_Load);
 			this.panMirr1.ResumeLayout(false);
 			this.panMirr2.ResumeLayout(false);
@@ -985,7 +985,7 @@ namespace public_updater
 		/// The form has FormBorderStyle.None. Mouse capture is released before the message is sent
 		/// to the form's own handle.
 		/// </summary>
-		void Dialogue_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		void DialogMirr_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
             Utils.ReleaseCapture();
             Utils.SendMessage(Handle, Utils.WM_SYSCOMMAND, 61458, false);
