@@ -160,9 +160,6 @@ namespace public_updater
 						
 						string MD5 = objVar.getMD5();
 						
-						char[] sep2 = {'\\'};
-						string[] listeRepertoire = repertoire.Split(sep2);
-						
 						if(System.IO.File.Exists(directSource + "\\" + repertoire + "\\" + nom ))
 						{
 							
@@ -216,9 +213,6 @@ namespace public_updater
 					try
 					{
 						octetRecuaDL += objVar.getTaille();
-						
-						char[] sep2 = {'\\'};
-						string[] listeRepertoire = repertoire.Split(sep2);
 						
 						if(!ThreadDLCom.estDansDossier(directSource, directSource + "\\" + repertoire + "\\" + nom))
 						{

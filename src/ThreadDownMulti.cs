@@ -26,7 +26,6 @@ namespace public_updater
 		private string directSource;
 		
 		private System.Windows.Forms.Button btnUpdate;
-		private System.Windows.Forms.Button btnAdmin;
 		
 		private ListBox txtDownload;
 		
@@ -53,7 +52,6 @@ namespace public_updater
 				this.labPourDown = labPourDown;
 
 				this.btnUpdate=btnUpdate;
-				this.btnAdmin=btnAdmin;
 
 				lesFich = new ArrayList();
 				
@@ -152,7 +150,7 @@ namespace public_updater
 	        	newFichDL.DownloadFile(urlMir1+cheminD,cheminA);
 	        	newFichDL.Dispose();
         	}
-        	catch(Exception e)
+        	catch
         	{
 	        	if(ComptDownl <= 10)
 	        	{
@@ -182,7 +180,7 @@ namespace public_updater
                Zip unzip = new Zip(cheminD, cheminA);
                unzip.Decompression();
         	}
-        	catch(Exception e)
+        	catch
         	{
         		if(ComptDecompr <= 5)
         		{
@@ -229,9 +227,6 @@ namespace public_updater
 
 						octetRecu += objVar.getTaille();
 						
-						char[] sep2 = {'\\'};
-						string[] listeRepertoire = repertoire.Split(sep2);
-						
 						if(!ThreadDLCom.estDansDossier(directSource, directSource + "\\" + repertoire + "\\" + nom))
 						{
 							throw new Exception(repertoire + "\\" + nom);
@@ -270,7 +265,7 @@ namespace public_updater
 						System.IO.File.Delete(directSource + "/mp_updater/tmp/" + repertoire + "\\" + nom +".zip");
 						//fin extract
 					}
-					catch(Exception e)
+					catch
 					{
 						txtDownload.Items.Add(Public.rechercheLang("error")+repertoire+"\\"+nom);
 						throw;
