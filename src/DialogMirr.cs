@@ -730,7 +730,7 @@ namespace public_updater
                 {
                     // Empty slot: shown with the unavailable text and no details.
                     this.butOk1.Enabled = false;
-                    this.Nom1.Text = Public.rechercheLang("MirrDispo"); ;
+                    this.Nom1.Text = Public.rechercheLang("MirrDispo");
                     this.loc1.Text = "";
                     this.user1.Text = "";
                     this.ping1.Text = "";
@@ -742,7 +742,7 @@ namespace public_updater
                 // alike. An ip read before the failure is dropped, so no ping enables the button.
                 this.butOk1.Enabled = false;
                 ipMir1 = null;
-                this.Nom1.Text = Public.rechercheLang("MirrDispo"); ;
+                this.Nom1.Text = Public.rechercheLang("MirrDispo");
                 this.loc1.Text = "";
                 this.user1.Text = "";
                 this.ping1.Text = "";
@@ -1008,7 +1008,7 @@ namespace public_updater
             Public.estAnnule = false;
 			// Tells the server which slot was picked before the form is disposed.
 			Public.envoiInfoServeur("connectMirr&numero=1"); 
-			Dispose();;
+			Dispose();
 		}
 
 		private void butOk2_Click(object sender, System.EventArgs e)
@@ -1018,7 +1018,7 @@ namespace public_updater
             Public.urlMir1 = urlMir2;
             Public.estAnnule = false;
 			Public.envoiInfoServeur("connectMirr&numero=2"); 
-			Dispose();;
+			Dispose();
 		}
 
 		private void butOk3_Click(object sender, System.EventArgs e)
@@ -1028,7 +1028,7 @@ namespace public_updater
             Public.urlMir1 = urlMir3;
             Public.estAnnule = false;
 			Public.envoiInfoServeur("connectMirr&numero=3"); 
-			Dispose();;
+			Dispose();
 		}
 
 		private void butOk4_Click(object sender, System.EventArgs e)
@@ -1038,7 +1038,7 @@ namespace public_updater
             Public.urlMir1 = urlMir4;
             Public.estAnnule = false;
 			Public.envoiInfoServeur("connectMirr&numero=4"); 
-			Dispose();;
+			Dispose();
 		}
 
 		private void butOk5_Click(object sender, System.EventArgs e)
@@ -1048,7 +1048,7 @@ namespace public_updater
             Public.urlMir1 = urlMir5;
             Public.estAnnule = false;
 			Public.envoiInfoServeur("connectMirr&numero=5"); 
-			Dispose();;
+			Dispose();
 		}
 
 		/// <summary>

@@ -117,9 +117,6 @@ namespace public_updater
             Application.Exit();
          }
          
-         System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Public));
-         
-         
          lire_config();
 
           lire_lang();
@@ -1218,7 +1215,7 @@ namespace public_updater
       {
          Byte[] tmpSource;
          Byte[] tmpHash;
-		 tmpSource = System.Text.ASCIIEncoding.Default.GetBytes(Text);
+		 tmpSource = System.Text.Encoding.Default.GetBytes(Text);
          MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
         
          try

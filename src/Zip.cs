@@ -32,8 +32,7 @@ namespace public_updater
                     intLvlZip = 9;
                 }
                 //setup du nom de l'archive
-                StrPutfile = ("C:\\temp\\" + StrElmedor + "\\" + System.IO.Path.GetFileName(StrPathFichier) + strExt)
-                    .ToString();
+                StrPutfile = "C:\\temp\\" + StrElmedor + "\\" + System.IO.Path.GetFileName(StrPathFichier) + strExt;
 
 System.Console.WriteLine(StrPutfile);
 
