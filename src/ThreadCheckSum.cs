@@ -46,7 +46,7 @@ namespace public_updater
 				this.urlMir1 = urlMir1;
 				this.dialog = dialog;
 				
-				//r√©cup√©rer la liste des fichiers n√©cessaire au dernier update depuis le serveur
+				//récupérer la liste des fichiers nécessaire au dernier update depuis le serveur
 				string result = Public.envoiInfoServeur("getFichiers&version=0");
 				
 				char[] sep = {'\n'};
@@ -228,7 +228,7 @@ namespace public_updater
 						
 						telechargeFichier(Qfile, directSource + "/elmedor_multi/tmp/" + repertoire + "\\" + nom + ".zip");
 
-						//debut extract fichier m√©lange win et *nix
+						//debut extract fichier mélange win et *nix
 						string cheminD = directSource + "/elmedor_multi/tmp/" + repertoire + "\\" + nom + ".zip" ;
 						
 						string cheminA = directSource;

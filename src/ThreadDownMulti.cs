@@ -240,7 +240,7 @@ namespace public_updater
 						string Qfile = repertoire + "/" + objVar.getNom() + ".zip";
 						telechargeFichier(Qfile, directSource + "/mp_updater/tmp/" + repertoire + "\\" + nom + ".zip");
 
-						//debut extract fichier m√©lange win et *nix
+						//debut extract fichier mélange win et *nix
 						string cheminD = directSource + "/mp_updater/tmp/" + repertoire + "\\" + nom + ".zip" ;
 						
 						string cheminA = directSource;

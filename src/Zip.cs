@@ -36,9 +36,9 @@ namespace public_updater
 
 System.Console.WriteLine(StrPutfile);
 
-                //cr√©ation de l'objet de travail zip
+                //création de l'objet de travail zip
                 ZipOutputStream OutZip = new ZipOutputStream(File.Create(StrPutfile));
-                //d√©finition du level de compression
+                //définition du level de compression
                 OutZip.SetLevel(intLvlZip);
                 FileStream FsIn = File.OpenRead(StrPathFichier);
                 //empaquetage du fichier
@@ -88,7 +88,7 @@ System.Console.WriteLine(StrPutfile);
                 FileStream FsOut = new FileStream(Fname, FileMode.Create);
                 while (theEntry != null)
                 {
-                    //tant que le buffer est suffisant on d√©comprime
+                    //tant que le buffer est suffisant on décomprime
                     intBufferSize = s.Read(data, 0, intBufferSize);
                     if (intBufferSize > 0)
                     {
