@@ -5,7 +5,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Job 8: verifying the files by MD5.</summary>
+    /// <summary>Verifying the files by MD5.</summary>
     public class CheckTests
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Jobs 9 and 10: the community packages and their download.</summary>
+    /// <summary>The community packages and their download.</summary>
     public class CommunityTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Job 4: the mirror window.</summary>
+    /// <summary>The mirror window.</summary>
     public class MirrorTests
     {
         private static bool Enabled(DialogMirr d, int slot)

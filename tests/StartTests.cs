@@ -5,7 +5,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Jobs 1 to 3: the language, the main window, the server check, the updater's own update.</summary>
+    /// <summary>The language, the main window, the server check, the updater's own update.</summary>
     public class StartTests
     {
         [Fact]

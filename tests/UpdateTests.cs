@@ -6,7 +6,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Jobs 5 to 7: updating the multiplayer mod, again from an earlier update, and resuming.</summary>
+    /// <summary>Updating the multiplayer mod, again from an earlier update, and resuming.</summary>
     public class UpdateTests
     {
         private static readonly string[] Files = { "mpmod/maps/dm_arena.bsp", "mpmod/materials/skins/player.vmt", "mpmod/cfg/server.cfg" };

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Jobs 12 and 13: the tray, the tabs, closing, and the message dialog.</summary>
+    /// <summary>The tray, the tabs, closing, and the message dialog.</summary>
     public class WindowTests
     {
         [Fact]

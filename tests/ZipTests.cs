@@ -4,7 +4,7 @@ using Xunit;
 
 namespace public_updater.Tests
 {
-    /// <summary>Job 15 and the MD5 the verification rests on.</summary>
+    /// <summary>Zipping and unzipping one file, and the MD5 the verification rests on.</summary>
     public class ZipTests
     {
         [Fact]
