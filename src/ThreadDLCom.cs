@@ -100,7 +100,7 @@ namespace public_updater
 				pb.Maximum = Convert.ToInt32(response.ContentLength);
 				
 				// Get Response off file
-				System.IO.Stream BitSteam = response.GetResponseStream ();
+				System.IO.Stream BitStream = response.GetResponseStream ();
 
 				// block and do 1K at time
 				byte[] downBuffer = new byte [1024];
@@ -108,7 +108,7 @@ namespace public_updater
 				int cont=0;
 				
 				// Loop through buffer until whole file has been
-				while( (bytesSize = BitSteam.Read(downBuffer, 0, downBuffer.Length) )  > 0 )
+				while( (bytesSize = BitStream.Read(downBuffer, 0, downBuffer.Length) )  > 0 )
 				{
 					SourceStream.Write(downBuffer, 0, bytesSize);
 					// Update Progress Bar
@@ -118,7 +118,7 @@ namespace public_updater
 					
 				}
 				// Close All
-				BitSteam.Close();
+				BitStream.Close();
 				SourceStream.Close();
 				response.Close();
 				

@@ -44,16 +44,16 @@ namespace public_updater
 				string[] strings = myProcess.StandardOutput.ReadToEnd().Split(sep);
 				myProcess.Close();
 
-				bool play = false;
+				bool trouve = false;
 				int i = 0;
-				while(play == false)
+				while(trouve == false)
 				{
 					try
 					{
 						int Temps = int.Parse(strings[i]);
 						label1.Text = Temps + " ms";
 						button1.Enabled = true;
-						play = true;
+						trouve = true;
 					}
 					catch{}
 					
